@@ -1,0 +1,4 @@
+/// <summary>
+/// Threshold comparison used by OnAbilityLevel.
+/// </summary>
+public enum CompareEnums { greaterOrEqual, lessOrEqual }

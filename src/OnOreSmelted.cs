@@ -1,0 +1,32 @@
+using UnityEngine;
+using UnityEngine.Events;
+
+/// <summary>
+/// Forwards smelter notifications to inspector actions while enabled.
+/// </summary>
+public class OnOreSmelted : MonoBehaviour
+{
+    public UnityEvent functions = new UnityEvent();
+    private void OnEnable()
+    {
+        SmelterGO.OnOreSmelted.AddListener(Run);
+    }
+
+    private void OnDisable()
+    {
+        // Removes every listener on the shared event, including other instances' ones.
+        SmelterGO.OnOreSmelted.RemoveAllListeners();
+    }
+
+    private void Run ()
+    {
+        if (isActiveAndEnabled) functions.Invoke();
+    }
+
+    public void Destroy ()
+    {
+        // Detaches before removing the component.
+        OnDisable();
+        Destroy(this);
+    }
+}
