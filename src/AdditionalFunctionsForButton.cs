@@ -7,10 +7,9 @@ public class AdditionalFunctionsForButton : MonoBehaviour
     public Button button;
     public UnityEvent additionalEvents = new UnityEvent();
 
-    private void Awake()
+    private void OnEnable()
     {
-        // Added only once in Awake, yet OnDisable removes all listeners, so after a disable the
-        // button no longer runs these events or inspector ones.
+        // Added on each enable, as OnDisable removes all listeners.
         button.onClick.AddListener(delegate { RunAdditionalEvents(); });
     }
 

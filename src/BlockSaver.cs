@@ -82,9 +82,7 @@ public class BlockSaver : MonoBehaviour
         {
             for (int i = 0; i < BlockCreator.Instance.specialBlocks.Length; i++)
             {
-                // Matches by title, so every special prefab whose title is "Special" is created,
-                // whatever its id.
-                if (BlockCreator.Instance.specialBlocks[i].GetComponent<ThingMB>().title.GetHashCode() == blockData.title.GetHashCode())
+                if (BlockCreator.Instance.specialBlocks[i].GetComponent<ThingMB>().id.GetHashCode() == blockData.blockIdTitle.GetHashCode())
                 {
                     BlockCreator.CreateThing(BlockCreator.Instance.specialBlocks[i], blockData.pos.V3, blockData.hp, blockData.initialHp);
                 }

@@ -84,6 +84,7 @@ public class Boss : MonoBehaviour
         instance = this;
         EventManager.OnRestart.AddListener(KillBoss);
         EventManager.OnNextWave.AddListener(OnNextWave);
+        LevelStageManager.OnBoss.AddListener(CallBoss);
     }
 
     private Texture2D chosenBossTex;

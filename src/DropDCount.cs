@@ -93,8 +93,8 @@ public class DropDCount
         foreach (BlockD _block in BlockCreator.Instance.blockDs.order)
         {
             // Strictly greater, so a block is excluded in the cave equal to its
-            // minCageLevelRequire. This reads LevelManager.Cave, not caveNumber.
-            if (!_blocks.Contains(_block) && LevelManager.Cave > _block.minCageLevelRequire)
+            // minCageLevelRequire.
+            if (!_blocks.Contains(_block) && caveNumber > _block.minCageLevelRequire)
             {
                 if (_block.drops != null && _block.drops.Length > 0)
                 {

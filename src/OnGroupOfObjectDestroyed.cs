@@ -34,8 +34,11 @@ public class OnGroupOfObjectDestroyed : MonoBehaviour
 
     void OnDestroy()
     {
-        // DestroyIt already decrements, then the loop below decrements again for the same member.
-        if (!Manual && OnDestroyed) DestroyIt();
+        if (!Manual && OnDestroyed)
+        {
+            DestroyIt();
+            return;
+        }
         foreach (var item in group)
         {
             if (item.Key == groupName)

@@ -14,8 +14,7 @@ public class OnOreSmelted : MonoBehaviour
 
     private void OnDisable()
     {
-        // Removes every listener on the shared event, including other instances' ones.
-        SmelterGO.OnOreSmelted.RemoveAllListeners();
+        SmelterGO.OnOreSmelted.RemoveListener(Run);
     }
 
     private void Run ()

@@ -116,8 +116,7 @@ public class PresigePanel : MonoBehaviour
             item.itemId = -1;
         }
 
-        // Null check comes after LoadingData was already used above.
-        if (SaveLoad.LoadingData != null && SaveLoad.LoadingData.blocks != null)
+        if (SaveLoad.LoadingData.blocks != null)
         {
             for (int i = 0; i < SaveLoad.LoadingData.blocks.Length; i++)
             {
@@ -160,7 +159,7 @@ public class PresigePanel : MonoBehaviour
             item.itemId = -1;
         }
 
-        if (SaveLoad.LoadingData != null && SaveLoad.LoadingData.blocks != null)
+        if (SaveLoad.LoadingData.blocks != null)
         {
             for (int i = 0; i < SaveLoad.LoadingData.blocks.Length; i++)
             {

@@ -1,0 +1,1 @@
+public enum AbilityType { boomerang, rockBall, magicBall }

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class CraftD : ScriptableObject
+{
+    public int caveRequired;
+    public DropDCount[] requirements;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ItemMB : MonoBehaviour
+{
+    public DropD dropD;
+}

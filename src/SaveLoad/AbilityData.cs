@@ -1,0 +1,8 @@
+namespace SaveLoad
+{
+    [System.Serializable]
+    public class AbilityData
+    {
+        public int level;
+    }
+}

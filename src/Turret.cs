@@ -1,0 +1,57 @@
+using UnityEngine;
+
+/// <summary>
+/// Shoots its ball at a playground click; when the ball is gone the shot is completed and the
+/// next wave comes.
+/// </summary>
+public class Turret : MonoBehaviour
+{
+    static Turret instance;
+
+    public static Turret Instance
+    {
+        get
+        {
+            if (instance == null)
+                instance = FindObjectOfType<Turret>();
+            return instance;
+        }
+    }
+
+    public Ball ball;
+    public Vector3 direction;
+    public TurretState turretState;
+
+    private void Awake()
+    {
+        Playground.onMouseClick.AddListener(Shoot);
+    }
+
+    private void OnDestroy()
+    {
+        Playground.onMouseClick.RemoveListener(Shoot);
+    }
+
+    void Shoot()
+    {
+        if (turretState == TurretState.ready)
+        {
+            direction = (Mouse.MouseWorldPos() - transform.position).normalized;
+            ball.transform.position = transform.position;
+            turretState = TurretState.shooting;
+            // The ball reads the direction when it is enabled.
+            ball.gameObject.SetActive(true);
+            EventManager.OnShoot.Invoke();
+        }
+    }
+
+    private void Update()
+    {
+        if (turretState == TurretState.shooting && !ball.gameObject.activeSelf)
+        {
+            turretState = TurretState.ready;
+            EventManager.OnShootCompleted.Invoke();
+            LevelManager.NextWave();
+        }
+    }
+}

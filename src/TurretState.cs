@@ -1,0 +1,1 @@
+public enum TurretState { ready, shooting }

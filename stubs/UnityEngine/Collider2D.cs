@@ -1,0 +1,23 @@
+// Stand-in for Unity's 2D collider: an axis-aligned box of size, centred on its object.
+namespace UnityEngine
+{
+    public class Collider2D : Behaviour
+    {
+        public Vector2 size = Vector2.one;
+        public bool isTrigger;
+
+        internal Vector2 Min => (Vector2)transform.position - size / 2f;
+
+        internal Vector2 Max => (Vector2)transform.position + size / 2f;
+
+        internal bool Overlaps(Collider2D other)
+        {
+            return Min.x < other.Max.x && other.Min.x < Max.x && Min.y < other.Max.y && other.Min.y < Max.y;
+        }
+
+        public bool OverlapPoint(Vector2 point)
+        {
+            return point.x >= Min.x && point.x <= Max.x && point.y >= Min.y && point.y <= Max.y;
+        }
+    }
+}
