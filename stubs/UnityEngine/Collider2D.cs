@@ -14,10 +14,5 @@ namespace UnityEngine
         {
             return Min.x < other.Max.x && other.Min.x < Max.x && Min.y < other.Max.y && other.Min.y < Max.y;
         }
-
-        public bool OverlapPoint(Vector2 point)
-        {
-            return point.x >= Min.x && point.x <= Max.x && point.y >= Min.y && point.y <= Max.y;
-        }
     }
 }

@@ -6,7 +6,7 @@ namespace UnityEngine
     public static class Input
     {
         internal static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
-        internal static readonly bool[] held = new bool[3], pressed = new bool[3], released = new bool[3];
+        internal static readonly bool[] held = new bool[3], released = new bool[3];
 
         /// <summary>Screen position; screen units are world units here. The host sets it.</summary>
         public static Vector3 mousePosition { get; set; }
@@ -21,11 +21,6 @@ namespace UnityEngine
             return held[button];
         }
 
-        public static bool GetMouseButtonDown(int button)
-        {
-            return pressed[button];
-        }
-
         public static bool GetMouseButtonUp(int button)
         {
             return released[button];
@@ -34,7 +29,6 @@ namespace UnityEngine
         internal static void EndFrame()
         {
             keysDown.Clear();
-            System.Array.Clear(pressed);
             System.Array.Clear(released);
         }
     }
