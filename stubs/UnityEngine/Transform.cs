@@ -1,4 +1,5 @@
-// Stand-in for Unity's Transform: position, scale and the hierarchy, without rotation.
+// Stand-in for Unity's Transform: position, scale and the hierarchy; a world position adds
+// the parents' positions (no rotation, and scale does not carry to children).
 using System.Collections.Generic;
 
 namespace UnityEngine
