@@ -85,7 +85,7 @@ public static class Program
         turret.ball = ballObject.GetComponent<Ball>();
 
         LevelStageManager level = Make("LevelStageManager").AddComponent<LevelStageManager>();
-        Make("OnShootCompleted").AddComponent<OnTurretShootCompleted>().actions.AddListener(level.CheckState);
+        PlayerLoop.AddPersistentListener(Make("OnShootCompleted").AddComponent<OnTurretShootCompleted>().actions, level.CheckState);
         for (int x = 1; x <= 8; x++)
             for (int y = 8; y <= 11; y++)
                 BlockCreator.CreateBlock(new Vector3(x, y), y == 11 ? iron : stone, y == 11 ? 4 : 2, y == 11 ? 4 : 2);

@@ -34,11 +34,8 @@ public class AnimatorHelper : MonoBehaviour
 
         animator.StartPlayback();
     }
-    /// <summary>
-    /// Same call as StopIt.
-    /// </summary>
     public void DisableAnimator()
     {
-        animator.StopPlayback();
+        animator.enabled = false;
     }
 }

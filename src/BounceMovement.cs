@@ -37,7 +37,8 @@ public class BounceMovement : Movement
         return true;
     }
 
-    private void OnDisable()
+    // A launch starts moving out, even after a call-back pressed while the ball rested.
+    private void OnEnable()
     {
         back = false;
     }

@@ -34,6 +34,8 @@ public class OnGroupOfObjectDestroyed : MonoBehaviour
 
     void OnDestroy()
     {
+        // OnDisable has already counted a member that it counts.
+        if (!Manual && OnDisabled) return;
         if (!Manual && OnDestroyed)
         {
             DestroyIt();

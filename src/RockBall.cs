@@ -44,7 +44,7 @@ public class RockBall : Ball
             hp--;
             audioSource.Play();
             // Shrinks by 0.2 per hit, stopping at 0.4 from 1.0.
-            if (model.localScale.x > 0.4f)
+            if (model.localScale.x > 0.5f)
                 model.localScale -= Vector3.one * 0.2f;
             // Hits without a BlockMB still cost hp.
             hittenBlock = hit.transform.GetComponentInParent<BlockMB>();

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Shoots its ball at a playground click; when the ball is gone the shot is completed and the
-/// next wave comes.
+/// Shoots its ball at a playground click; when the ball is gone the next wave comes, then the shot
+/// is completed.
 /// </summary>
 public class Turret : MonoBehaviour
 {
@@ -50,8 +50,8 @@ public class Turret : MonoBehaviour
         if (turretState == TurretState.shooting && !ball.gameObject.activeSelf)
         {
             turretState = TurretState.ready;
-            EventManager.OnShootCompleted.Invoke();
             LevelManager.NextWave();
+            EventManager.OnShootCompleted.Invoke();
         }
     }
 }

@@ -83,7 +83,10 @@ public class HelperTests : GameTest
         int fired = 0;
         var members = new[] { Add<OnGroupOfObjectDestroyed>(), Add<OnGroupOfObjectDestroyed>(), Add<OnGroupOfObjectDestroyed>() };
         foreach (OnGroupOfObjectDestroyed member in members)
+        {
+            member.OnDisabled = true;
             member.OnGroupDestroyed.AddListener(() => fired++);
+        }
         Object.Destroy(members[0].gameObject);
         Object.Destroy(members[1].gameObject);
         PlayerLoop.RunFrame();
@@ -104,6 +107,8 @@ public class HelperTests : GameTest
         int runs = 0;
         forButton.additionalEvents.AddListener(() => runs++);
         forToggle.additionalEvents.AddListener(() => runs++);
+        PlayerLoop.AddPersistentListener(forButton.button.onClick, () => runs++);
+        PlayerLoop.AddPersistentListener(forToggle.toggle.onValueChanged, on => runs++);
 
         foreach (GameObject helper in new[] { forButton.gameObject, forToggle.gameObject })
         {
@@ -114,7 +119,7 @@ public class HelperTests : GameTest
         forButton.button.OnPointerClick();
         forToggle.toggle.OnPointerClick();
 
-        Assert.Equal(2, runs);
+        Assert.Equal(4, runs);
     }
 
     [Fact]
@@ -299,8 +304,9 @@ public class HelperTests : GameTest
         debugger.DebugIt("checked");
         AnimatorHelper helper = Make().AddComponent<Animator>().gameObject.AddComponent<AnimatorHelper>();
         helper.PlayIt();
+        helper.DisableAnimator();
 
-        Assert.Equal((true, 11, 0, Color.red, AnimatorRecorderMode.Playback), (BlockMB.NoBlocksLeft, LevelManager.CaveMax, PlayerPrefs.GetInt("key"), debugger.GetComponent<Image>().color, helper.animator.recorderMode));
+        Assert.Equal((true, 11, 0, Color.red, AnimatorRecorderMode.Playback, false), (BlockMB.NoBlocksLeft, LevelManager.CaveMax, PlayerPrefs.GetInt("key"), debugger.GetComponent<Image>().color, helper.animator.recorderMode, helper.animator.enabled));
         Assert.Contains("checked", log.ToString());
     }
 }

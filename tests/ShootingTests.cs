@@ -40,17 +40,20 @@ public class ShootingTests : GameTest
         ball.AddComponent<Movement>();
         Turret turret = Field(ball.AddComponent<UniversallBall>(), 6);
         BlockCreator.CreateBlock(new Vector3(3, 6), Kind("Stone"), 100, 100);
-        int shots = 0, completed = 0;
-        Add<OnTurretShoot>().actions.AddListener(() => shots++);
-        Add<OnTurretShootCompleted>().actions.AddListener(() => completed++);
+        int shots = 0, completedAtWave = 0;
+        OnTurretShoot relay = Add<OnTurretShoot>();
+        relay.actions.AddListener(() => shots++);
+        Add<OnTurretShootCompleted>().actions.AddListener(() => completedAtWave = LevelManager.WaveLevel);
 
         PlayerLoop.Click(new Vector2(0, 8));
         Assert.Equal((TurretState.shooting, true, 1), (turret.turretState, ball.activeSelf, shots));
         PlayerLoop.Click(new Vector2(0, 8));
+        relay.DestroyIt();
         Shoot(turret, new Vector2(9, 8));
+        Shoot(turret, new Vector2(-3, 8));
         Assert.Equal(1, shots);
 
-        Assert.Equal((TurretState.ready, false, 1, 1), (turret.turretState, ball.activeSelf, completed, LevelManager.WaveLevel));
+        Assert.Equal((TurretState.ready, false, 2, 2), (turret.turretState, ball.activeSelf, completedAtWave, LevelManager.WaveLevel));
         Assert.Equal(new[] { 96, 100 }, Hps());
     }
 
@@ -66,7 +69,7 @@ public class ShootingTests : GameTest
         Shoot(turret, new Vector2(0, 8));
 
         Assert.Equal(new[] { 98, 98, 98, 98, 98, 100, 100 }, Hps());
-        Assert.Equal((true, true, 1), (rock.model.localScale.x < 0.5f, rock.hitVfx.activeSelf, LevelManager.WaveLevel));
+        Assert.Equal((true, true, 1), (rock.model.localScale.x is > 0.3f and < 0.5f, rock.hitVfx.activeSelf, LevelManager.WaveLevel));
     }
 
     [Fact]
@@ -86,6 +89,10 @@ public class ShootingTests : GameTest
         PlayerLoop.RunFrames(60);
 
         Assert.Equal((TurretState.ready, false, new Vector3(0, 1), true), (turret.turretState, ball.activeSelf, ball.transform.position, ball.GetComponent<AudioSource>().isPlaying));
+        boomerang.OnPress();
+        PlayerLoop.Click(new Vector2(0, 8));
+        PlayerLoop.RunFrames(40);
+        Assert.Equal(new[] { 92 }, Hps());
     }
 
     [Fact]
