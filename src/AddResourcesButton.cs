@@ -38,7 +38,7 @@ public class AddResourcesButton : MonoBehaviour
         button.interactable = false;
 
         // A failed rewarded ad clears the activation flag.
-        AppodealRewardedManager.OnRewardedFail.AddListener(() => activated = false);
+        AppodealRewardedManager.OnRewardedFail.AddListener(rg);
 
         SetItem(null);
     }
@@ -66,5 +66,10 @@ public class AddResourcesButton : MonoBehaviour
     void rg()
     {
         activated = false;
+    }
+
+    void OnDestroy()
+    {
+        AppodealRewardedManager.OnRewardedFail.RemoveListener(rg);
     }
 }

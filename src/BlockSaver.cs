@@ -12,7 +12,7 @@ public class BlockSaver : MonoBehaviour
         if (saveEnabled)
         {
             BlockSaver[] blocks = FindObjectsOfType<BlockSaver>();
-            // Sized to all savers; entries without a ThingMB stay null.
+            // Sized to all savers; entries without a ThingMB are dropped after the loop.
             LoadingData.blocks = new DataBlock[blocks.Length];
             if (blocks != null)
             {
@@ -31,6 +31,7 @@ public class BlockSaver : MonoBehaviour
                         LoadingData.blocks[i].pos.V3 = new Vector3((int)thingMB.transform.position.x, (int)thingMB.transform.position.y, thingMB.transform.position.z);
                     }
                 }
+                LoadingData.blocks = System.Array.FindAll(LoadingData.blocks, block => block != null);
             }
         }
         else
@@ -67,7 +68,6 @@ public class BlockSaver : MonoBehaviour
                 BlockMB block = BlockCreator.CreateBlock(blockData.pos.V3, blockD, blockData.hp, blockData.initialHp);
             }
         }
-        // A saved entry can hold null, and LoadBlocks passes every entry here.
         if (blockData.title == "PowerUp")
         {
             for (int j = 0; j < BlockCreator.Instance.powerUps.Length; j++)

@@ -87,6 +87,13 @@ public class Boss : MonoBehaviour
         LevelStageManager.OnBoss.AddListener(CallBoss);
     }
 
+    private void OnDestroy()
+    {
+        EventManager.OnRestart.RemoveListener(KillBoss);
+        EventManager.OnNextWave.RemoveListener(OnNextWave);
+        LevelStageManager.OnBoss.RemoveListener(CallBoss);
+    }
+
     private Texture2D chosenBossTex;
 
     public void BossInitialize()

@@ -70,4 +70,10 @@ public class Counter<T> : MonoBehaviour
     {
         UpdateTexts();
     }
+
+    private void OnDestroy()
+    {
+        OnChange.RemoveListener(UpdateTexts);
+        instances.Remove(this);
+    }
 }

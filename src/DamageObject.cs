@@ -9,6 +9,7 @@ public class DamageObject : MonoBehaviour
     public List<SolidThingBreakable> objects;
 
     private SolidThingBreakable thing;
+    private Dictionary<SolidThingBreakable, int> touching = new Dictionary<SolidThingBreakable, int>();
 
     private void OnCollisionEnter2D(Collision2D collision)
     {
@@ -20,6 +21,7 @@ public class DamageObject : MonoBehaviour
                 thing = collision.transform.parent.GetComponent<SolidThingBreakable>();
                 if (thing)
                 {
+                    touching[thing] = touching.GetValueOrDefault(thing) + 1;
                     thing.CursorIt();
 
                     // Several child colliders of one thing still add it only once.
@@ -41,6 +43,9 @@ public class DamageObject : MonoBehaviour
                 thing = collision.transform.parent.GetComponent<SolidThingBreakable>();
                 if (thing)
                 {
+                    // Stays while another of its child colliders still touches.
+                    touching[thing] = touching.GetValueOrDefault(thing) - 1;
+                    if (touching[thing] > 0) return;
                     thing.UncursorIt();
                     if (objects.Contains(thing))
                     {

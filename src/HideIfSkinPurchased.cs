@@ -18,4 +18,9 @@ public class HideIfSkinPurchased : MonoBehaviour
             gameObject.SetActive(false);
         }
     }
+
+    private void OnDestroy()
+    {
+        SkinController.OnSkinPurchased.RemoveListener(OnEnable);
+    }
 }

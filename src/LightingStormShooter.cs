@@ -1,9 +1,12 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.Events;
 
 public class LightingStormShooter : MonoBehaviour
 {
+    UnityAction shoot;
+
     IEnumerator Shoot()
     {
         yield return new WaitForSeconds(0.5f);
@@ -18,6 +21,11 @@ public class LightingStormShooter : MonoBehaviour
 
     private void Awake()
     {
-        EventManager.OnNextWave.AddListener(() => { StartCoroutine(Shoot()); });
+        EventManager.OnNextWave.AddListener(shoot = () => { StartCoroutine(Shoot()); });
+    }
+
+    private void OnDestroy()
+    {
+        EventManager.OnNextWave.RemoveListener(shoot);
     }
 }

@@ -19,6 +19,11 @@ public class OnAbilityLevel : MonoBehaviour
         EventManager.OnAbilityLevelUp.AddListener(Execute);
     }
 
+    private void OnDestroy()
+    {
+        EventManager.OnAbilityLevelUp.RemoveListener(Execute);
+    }
+
     void Execute ()
     {
         if (comparer == CompareEnums.greaterOrEqual)

@@ -29,6 +29,11 @@ public class OnPlaygroundLeftClick : MonoBehaviour
     {
         hitsCount = 0;
     }
+    private void OnDestroy()
+    {
+        if (instances.Contains(this)) instances.Remove(this);
+        Playground.onMouseClick.RemoveListener(Execute);
+    }
 
     void Execute ()
     {

@@ -8,8 +8,13 @@ public class OnTurretShoot : MonoBehaviour
     public UnityEvent actions = new UnityEvent();
     private void Awake()
     {
-        // Subscribed in Awake and never removed.
+        // Subscribed in Awake and removed on destroy.
         EventManager.OnShoot.AddListener(Execute);
+    }
+
+    private void OnDestroy()
+    {
+        EventManager.OnShoot.RemoveListener(Execute);
     }
 
     void Execute ()

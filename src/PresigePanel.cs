@@ -137,7 +137,6 @@ public class PresigePanel : MonoBehaviour
         EventManager.OnRestart.Invoke();
 
         SaveLoad.LoadingData.levelData.stageMax = 1;
-        EventManager.OnRestart.Invoke();
 
         SceneManager.LoadScene("Loading");
     }

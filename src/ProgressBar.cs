@@ -16,6 +16,11 @@ public class ProgressBar : MonoBehaviour
         EventManager.OnNextWave.AddListener(UpdateBar);
     }
 
+    private void OnDestroy()
+    {
+        EventManager.OnNextWave.RemoveListener(UpdateBar);
+    }
+
     private void Start()
     {
         UpdateBar();

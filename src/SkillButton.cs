@@ -67,6 +67,11 @@ public class SkillButton<T> : MonoBehaviour
         Counter<T>.OnChange.AddListener(OnEnable);
     }
 
+    private void OnDestroy()
+    {
+        Counter<T>.OnChange.RemoveListener(OnEnable);
+    }
+
     private void OnEnable()
     {
         button.interactable = WhenEnabled();

@@ -30,7 +30,7 @@ public class ToolsCounter : MonoBehaviour
     {
         foreach (var item in instances)
         {
-            // Destroyed labels stay in the list and are skipped.
+            // Labels leave the list when destroyed.
             if (item != null)
                 item.text.text = value.ToString();
         }
@@ -48,6 +48,11 @@ public class ToolsCounter : MonoBehaviour
             instances.Add(this);
 
         text = GetComponent<TextMeshProUGUI>();
+    }
+
+    private void OnDestroy()
+    {
+        if (instances.Contains(this)) instances.Remove(this);
     }
 
     private void Start()

@@ -84,7 +84,7 @@ public class HelperTests : GameTest
         var members = new[] { Add<OnGroupOfObjectDestroyed>(), Add<OnGroupOfObjectDestroyed>(), Add<OnGroupOfObjectDestroyed>() };
         foreach (OnGroupOfObjectDestroyed member in members)
         {
-            member.OnDisabled = true;
+            member.OnDisabled = member != members[0];
             member.OnGroupDestroyed.AddListener(() => fired++);
         }
         Object.Destroy(members[0].gameObject);

@@ -120,6 +120,7 @@ public class LevelTests : GameTest
         BlockCreator.CreateBlock(new Vector3(2.7f, 3), creator.blockDs.order[0], 1, 2);
         BlockCreator.CreateThing(creator.powerUps[0], new Vector3(4, 5), 1, 1);
         BlockCreator.CreateThing(creator.specialBlocks[1], new Vector3(6, 7), 3, 3);
+        Add<BlockSaver>();
 
         BlockSaver.SaveAllBlocks();
         foreach (ThingMB thing in Object.FindObjectsOfType<ThingMB>())

@@ -119,8 +119,11 @@ public class ShootingTests : GameTest
         BlockMB weak = BlockCreator.CreateBlock(new Vector3(1, 0), Kind("Stone"), 1, 1);
         BlockMB far = BlockCreator.CreateBlock(new Vector3(5, 5), Kind("Stone"), 5, 5);
         near.cursor = Make(false);
+        Collider2D part = Make(true, near.transform).AddComponent<Collider2D>();
         DamageObject bomb = Add<DamageObject>();
         bomb.gameObject.AddComponent<Collider2D>().size = new Vector2(3, 3);
+        PlayerLoop.RunFrame();
+        part.transform.position = new Vector3(9, 9);
         PlayerLoop.RunFrame();
         Assert.True(near.cursor.activeSelf);
 
