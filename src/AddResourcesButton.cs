@@ -38,7 +38,7 @@ public class AddResourcesButton : MonoBehaviour
         button.interactable = false;
 
         // A failed rewarded ad clears the activation flag.
-        AppodealRewardedManager.OnRewardedFail.AddListener(rg);
+        AppodealRewardedManager.OnRewardedFail.AddListener(Deactivate);
 
         SetItem(null);
     }
@@ -63,13 +63,13 @@ public class AddResourcesButton : MonoBehaviour
         }
     }
 
-    void rg()
+    void Deactivate()
     {
         activated = false;
     }
 
     void OnDestroy()
     {
-        AppodealRewardedManager.OnRewardedFail.RemoveListener(rg);
+        AppodealRewardedManager.OnRewardedFail.RemoveListener(Deactivate);
     }
 }

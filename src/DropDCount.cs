@@ -45,7 +45,7 @@ public class DropDCount
     /// <summary>
     /// Contains types of drops in currect cage with counts calculated from a ratio of AllDropsHits counts.
     /// </summary>
-    public static List<DropDCount> СurrentCaveDrops
+    public static List<DropDCount> CurrentCaveDrops
     {
         get
         {
@@ -190,11 +190,11 @@ public class DropDCount
     /// </summary>
     public static int GetDropCount(DropD drop)
     {
-        for (int i = 0; i < DropDCount.СurrentCaveDrops.Count; i++)
+        for (int i = 0; i < DropDCount.CurrentCaveDrops.Count; i++)
         {
-            if (DropDCount.СurrentCaveDrops[i].dropD == drop)
+            if (DropDCount.CurrentCaveDrops[i].dropD == drop)
             {
-                return DropDCount.СurrentCaveDrops[i].count;
+                return DropDCount.CurrentCaveDrops[i].count;
             }
         }
         // Drops not found in the current cave default to a count of 1.

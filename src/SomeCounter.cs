@@ -6,16 +6,16 @@ using TMPro;
 /// </summary>
 public class SomeCounter : Counter<SomeCounter>
 {
-    int qwe;
+    int storedValue;
     public override int value
     {
         get
         {
-            return qwe;
+            return storedValue;
         }
         set
         {
-            qwe = value;
+            storedValue = value;
         }
     }
 }

@@ -63,12 +63,12 @@ public class ToolsCounter : MonoBehaviour
     /// <summary>
     /// Deducts only when affordable; otherwise leaves the balance unchanged.
     /// </summary>
-    public bool EnoughMoneyForBuying(int _gold)
+    public bool EnoughMoneyForBuying(int _cost)
     {
 
-        if (Tools >= _gold)
+        if (Tools >= _cost)
         {
-            Tools -= _gold;
+            Tools -= _cost;
             return true;
         }
         else
