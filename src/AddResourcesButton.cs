@@ -53,13 +53,12 @@ public class AddResourcesButton : MonoBehaviour
         button.interactable = false;
         text.text = string.Empty;
     }
-    int g;
     public void GiveBonus()
     {
         if (chosenItem != null && chosenItem.dropD != null)
         {
             // value is never assigned here, so it stays at its default of 0.
-            Backpack.instance.AddItem(chosenItem.dropD, value, out g);
+            Backpack.instance.AddItem(chosenItem.dropD, value, out _);
         }
     }
 

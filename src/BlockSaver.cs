@@ -65,7 +65,7 @@ public class BlockSaver : MonoBehaviour
             BlockD blockD = GetBlockD(blockData.blockIdTitle);
             if (blockD != null)
             {
-                BlockMB block = BlockCreator.CreateBlock(blockData.pos.V3, blockD, blockData.hp, blockData.initialHp);
+                BlockCreator.CreateBlock(blockData.pos.V3, blockD, blockData.hp, blockData.initialHp);
             }
         }
         if (blockData.title == "PowerUp")

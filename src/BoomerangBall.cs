@@ -11,19 +11,16 @@ public class BoomerangBall : Ball
     public AudioSourcePlayOnEnable aSource;
 
     private BlockMB hittenBlock;
-    public BoomerangBall()
-    {
-    }
 
     private int Damage => AbilitiesHolder.Instance.GetValue(AbilityType.boomerang);
 
     public override void Awake()
     {
         base.Awake();
-        this.movement = base.GetComponent<BounceMovement>();
+        movement = GetComponent<BounceMovement>();
         // Subscribed in Awake, which runs once per object, so re-enabling the ball never adds a
         // second hit handler.
-        this.movement.onHit += OnHit;
+        movement.onHit += OnHit;
     }
 
     public override void OnEnable()
@@ -32,7 +29,7 @@ public class BoomerangBall : Ball
         // Direction is read from the turret on every enable, so each launch follows the current
         // aim.
         movement.SetDirection(Turret.Instance.direction);
-        this.alive = true;
+        alive = true;
     }
     
     public override void OnHit(RaycastHit2D hit)
@@ -50,10 +47,10 @@ public class BoomerangBall : Ball
 
     public void OnPress()
     {
-        this.movement.MoveBack();
-        if (this.alive)
+        movement.MoveBack();
+        if (alive)
         {
-            this.alive = false;
+            alive = false;
         }
     }
 }

@@ -57,9 +57,9 @@ public class Boss : MonoBehaviour
             if (value > 0)
             {
                 instance.shootsLeftText.text = value.ToString();
-                // Ten shots map to the end of the gradient. For example, 5 shots evaluates it at
-                // 0.5.
-                instance.shootsLeftText.color = instance.shootsLeftGradient.Evaluate(value / 10f);
+                // shootsToKill shots map to the end of the gradient. For example, 5 shots evaluates
+                // it at 0.5.
+                instance.shootsLeftText.color = instance.shootsLeftGradient.Evaluate((float)value / shootsToKill);
             }
             else
             {

@@ -78,8 +78,8 @@ public class DropDCount
                     // Scales counts so the drop with the most hits overall lands near maxDrop.
                     // Example: 12 hits overall gives ceil(12/5)=3, and 7 hits in this cave become
                     // ceil(7/3)=3.
-                    int maxToCount = Mathf.CeilToInt((float)AllDropsHits[i].count/(float) DropDCount.maxDrop);
-                    foundInCurrentCave.count = Mathf.CeilToInt((float)foundInCurrentCave.count / (float)maxToCount);
+                    int maxToCount = Mathf.CeilToInt((float)AllDropsHits[i].count / DropDCount.maxDrop);
+                    foundInCurrentCave.count = Mathf.CeilToInt((float)foundInCurrentCave.count / maxToCount);
                 }
             }
         }

@@ -68,7 +68,7 @@ public class PresigePanel : MonoBehaviour
             var el = Instantiate(unit, unit.transform.parent);
             prestigeBar.SetValue(targetCages[i]);
             el.transform.position = prestigeBar.topPoint.transform.position;
-            el.transform.GetChild(0).GetChild(0).GetComponent<TextMeshProUGUI>().text = "+" + targetGearsCount[i].ToString(); ;
+            el.transform.GetChild(0).GetChild(0).GetComponent<TextMeshProUGUI>().text = "+" + targetGearsCount[i].ToString();
             el.transform.GetChild(1).GetChild(0).GetComponent<TextMeshProUGUI>().text = targetCages[i].ToString();
         }
         // The template is hidden after cloning.

@@ -75,7 +75,7 @@ public class SkillButton<T> : MonoBehaviour
     private void OnEnable()
     {
         button.interactable = WhenEnabled();
-        valueTextCurrent.text = valuesText[LevelCurrent].ToString();
+        valueTextCurrent.text = valuesText[LevelCurrent];
         // The last index is max level, shown as "Max".
         if (LevelCurrent == values.Length - 1)
         {
@@ -84,7 +84,7 @@ public class SkillButton<T> : MonoBehaviour
         }
         else
         {
-            valueTextNext.text = valuesText[LevelCurrent + 1].ToString();
+            valueTextNext.text = valuesText[LevelCurrent + 1];
             costText.text = Cost.ToString();
         }
         // E.g. five values give "2/4".
